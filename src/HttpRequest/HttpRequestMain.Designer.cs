@@ -120,7 +120,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel1.Skin = dockPanelSkin1;
+            this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.PlainTheme(this.dockPanel1, dockPanelSkin1);
             this.dockPanel1.TabIndex = 7;
             // 
             // HttpRequestMain

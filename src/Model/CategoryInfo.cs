@@ -1,0 +1,14 @@
+namespace Sunny.HttpRequestClientManager
+{
+    /// <summary>
+    /// The remarks of a category, kept in the request configuration file.
+    /// </summary>
+    public class CategoryInfo
+    {
+        public static string XPath1 = "/HttpRequestConfigure/CategoryInfos";
+        public static string XPath_Get_FilterByCategoryName = XPath1 + "/CategoryInfo[CategoryName='{0}']";
+
+        public string CategoryName { get; set; }
+        public string Remarks { get; set; }
+    }
+}
