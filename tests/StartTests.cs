@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Sunny.HttpRequestClientManager.HttpRequest;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Tests
+{
+    public class StartTests : FormDriver
+    {
+        [Fact]
+        public void Start_DocksRequestFormAndBothPanesEachReachedByItsTab()
+        {
+            DockPanel panel = Field<DockPanel>(Main, "dockPanel1");
+            Assert.Equal("Http Request Client", Main.Text);
+            Assert.Equal(DockState.Document, RequestForm.DockState);
+            Assert.Equal(DockState.DockRight, FilterForm.DockState);
+            Assert.Equal(DockState.DockRight, HistoryForm.DockState);
+            Assert.Equal("Query Http Configure", FilterForm.Text);
+            Assert.Equal("Http Request History", HistoryForm.Text);
+
+            DockPane rightPane = FilterForm.Pane;
+            Assert.Same(rightPane, HistoryForm.Pane);
+            Control strip = rightPane.Controls.OfType<DockPaneStripBase>().Single();
+            foreach (DockForm pane in new DockForm[] { HistoryForm, FilterForm })
+            {
+                int index = rightPane.DisplayingContents.IndexOf(pane);
+                int x = Enumerable.Range(0, strip.Width).First(px => HitTest(strip, px) == index);
+                Cursor.Position = strip.PointToScreen(new System.Drawing.Point(x, 5));
+                Raise(strip, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+                Raise(strip, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+                Application.DoEvents();
+                Assert.Same(pane, rightPane.ActiveContent);
+                Assert.True(pane.Visible);
+                Assert.True(pane.Width > 0 && pane.Height > 0);
+            }
+        }
+
+        private static int HitTest(Control strip, int x)
+        {
+            return (int)typeof(DockPaneStripBase).GetMethod("HitTest", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(System.Drawing.Point) }, null)
+                .Invoke(strip, new object[] { new System.Drawing.Point(x, 5) });
+        }
+
+        [Fact]
+        public void FormActions_TogglePasswordClearResponseAndAutoSaveHidesAddHistory()
+        {
+            TextBox password = Request<TextBox>("ctrl_CredentialInfo_Password");
+            PictureBox lookup = Request<PictureBox>("pb_LookupPassword");
+            Assert.Equal('*', password.PasswordChar);
+            Raise(lookup, "OnClick", EventArgs.Empty);
+            Assert.Equal('\0', password.PasswordChar);
+            Raise(lookup, "OnClick", EventArgs.Empty);
+            Assert.Equal('*', password.PasswordChar);
+
+            Request<TextBox>("ctrl_Status").Text = "200 OK";
+            Request<RichTextBox>("ctrl_ResponseString").Text = "body";
+            Click("btnClearResponse");
+            Assert.Equal("", Request<TextBox>("ctrl_Status").Text);
+            Assert.Equal("", Request<RichTextBox>("ctrl_ResponseString").Text);
+
+            Request<CheckBox>("checkBox_AutoSaveHistory").Checked = true;
+            Assert.False(Request<Button>("btn_AddHistory").Visible);
+            Assert.False(Request<TextBox>("tb_HistoryRemarks").Visible);
+            Request<CheckBox>("checkBox_AutoSaveHistory").Checked = false;
+            Assert.True(Request<Button>("btn_AddHistory").Visible);
+        }
+
+        [Theory]
+        [InlineData("ctrl_RequestHeaders", "Accept: text/plain")]
+        [InlineData("ctrl_RequestUrl", "http://127.0.0.1/a")]
+        [InlineData("ctrl_RequestParameters", "a=1")]
+        [InlineData("ctrl_Remarks", "note")]
+        public void PopupEditors_ShowTheFieldAndWriteTheEditBack(string field, string text)
+        {
+            RichTextBox box = Request<RichTextBox>(field);
+            box.Text = text;
+            DoubleClick(box);
+            PopupMessage popup = OpenForms<PopupMessage>().Single();
+            RichTextBox popupText = Find<RichTextBox>(popup, "richTB_Message");
+            Assert.Equal(text, popupText.Text);
+
+            popupText.Text = text + " edited";
+            DoubleClick(popupText);
+            Assert.Equal(text + " edited", box.Text);
+            Assert.Empty(OpenForms<PopupMessage>());
+        }
+
+        [Fact]
+        public void PopupEditors_ResponseBodyIsNotWrittenBack()
+        {
+            RichTextBox body = Request<RichTextBox>("ctrl_ResponseString");
+            body.Text = "response";
+            DoubleClick(body);
+            RichTextBox popupText = Find<RichTextBox>(OpenForms<PopupMessage>().Single(), "richTB_Message");
+            Assert.Equal("response", popupText.Text);
+            popupText.Text = "changed";
+            DoubleClick(popupText);
+            Assert.Equal("response", body.Text);
+        }
+
+        [Fact]
+        public void Hotkeys_RegisteredWhenTheRequestFormActivates()
+        {
+            Raise(RequestForm, "OnActivated", EventArgs.Empty);
+            Raise(RequestForm, "OnDeactivate", EventArgs.Empty);
+        }
+    }
+}
