@@ -443,6 +443,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
                || string.IsNullOrEmpty(ctrl_ClientCertInfo_FindValue.Text))
             {
                 MessageBox.Show("Cert info not be null!");
+                return;
             }
 
             string message = string.Empty;
