@@ -45,11 +45,13 @@ namespace Tests
         {
             Fill("Create", "Orders", "http://127.0.0.1/orders", "POST", "secret");
             Request<RichTextBox>("ctrl_RequestHeaders").Text = "Accept: text/plain";
+            Request<ComboBox>("Ctrl_ClientCertInfo_StoreName").Text = "My";
             Click("btn_SaveConfiguration");
             XmlNode saved = SavedRequests().Cast<XmlNode>().Single();
             Assert.Equal("Create", saved["Name"].InnerText);
             Assert.Equal("POST", saved["RequestMethod"].InnerText);
             Assert.Equal("Accept: text/plain", saved["RequestHeaders"].InnerText);
+            Assert.Equal("My", saved["ClientCertInfo"]["StoreName"].InnerText);
             string stored = saved["CredentialInfo"]["Password"].InnerText;
             Assert.NotEqual("secret", stored);
             Assert.Equal("secret", HttpWebRequestHelper.TripleDES_Decrypt(stored));

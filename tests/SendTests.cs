@@ -188,7 +188,7 @@ namespace Tests
             X509Certificate2 serverCert = new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data/receiver-private.pfx"), "");
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Task server = Task.Run(() =>
+            Task.Run(() =>
             {
                 using (TcpClient client = listener.AcceptTcpClient())
                 using (SslStream ssl = new SslStream(client.GetStream()))
@@ -198,7 +198,6 @@ namespace Tests
             });
             Request<CheckBox>("checkBox_SaveRemoteServerCert").Checked = true;
             Send(string.Format("https://127.0.0.1:{0}/", ((IPEndPoint)listener.LocalEndpoint).Port));
-            server.Wait(5000);
             listener.Stop();
 
             string saved = Path.Combine(Const.SaveRemoteServerCertPath, "127.0.0.1.cer");
