@@ -1,7 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Sunny.HttpRequestClientManager.Helper;
 using Sunny.HttpRequestClientManager.HttpRequest;
+using Sunny.Lib.DllHelper;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
@@ -101,10 +105,24 @@ namespace Tests
         }
 
         [Fact]
-        public void Hotkeys_RegisteredWhenTheRequestFormActivates()
+        public void Hotkeys_RegisteredOnActivation_SendAndSaveHotkeysAct()
         {
             Raise(RequestForm, "OnActivated", EventArgs.Empty);
+            Request<TextBox>("ctrl_Name").Text = "Hot";
+            Request<TextBox>("ctrl_CategoryName").Text = "Keys";
+            Request<RichTextBox>("ctrl_RequestUrl").Text = "http://127.0.0.1:1/";
+            Hotkey(120, () => Request<RichTextBox>("ctrl_ResponseString").Text != "" && Request<Button>("btn_Start").Enabled);
+            Hotkey(121, () => File.ReadAllText(Const.WebRequestConfigFileFullPath).Contains("<Name>Hot</Name>") && Request<Button>("btn_SaveConfiguration").Enabled);
             Raise(RequestForm, "OnDeactivate", EventArgs.Empty);
+        }
+
+        private void Hotkey(int id, Func<bool> done)
+        {
+            Message hotkey = Message.Create(RequestForm.Handle, User32.WM_HOTKEY, (IntPtr)id, IntPtr.Zero);
+            typeof(HttpRequestForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RequestForm, new object[] { hotkey });
+            for (int i = 0; i < 100 && !done(); i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.True(done());
         }
     }
 }
