@@ -91,6 +91,9 @@ namespace Tests
                 Request<ComboBox>("ctrl_RequestContentType").Text = "application/x-www-form-urlencoded";
                 Send(url + "echo", "POST", "a=1&b=2");
                 Assert.StartsWith("POST /echo body=a=1&b=2 ", Shown("ctrl_ResponseString"));
+                Send(url + "echo", "POST");
+                Assert.Equal("200 OK", Shown("ctrl_Status"));
+                Assert.StartsWith("POST /echo body= ", Shown("ctrl_ResponseString"));
 
                 Send(url + "missing");
                 Assert.Equal("404 Not Found", Shown("ctrl_Status"));
@@ -173,6 +176,9 @@ namespace Tests
                 Assert.Contains("Subject:CN=Http Request Client receiver", shown);
 
                 Request<TextBox>("ctrl_ClientCertInfo_FindValue").Text = "00";
+                Assert.Equal(new[] { "Null" }, Dialogs(() => Click("btn_Validate")));
+
+                Request<ComboBox>("Ctrl_ClientCertInfo_StoreName").Text = "AddressBook";
                 Assert.Equal(new[] { "Null" }, Dialogs(() => Click("btn_Validate")));
             }
             finally

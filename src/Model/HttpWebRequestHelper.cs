@@ -74,7 +74,7 @@ namespace Sunny.HttpRequestClientManager
             }
 
             Stopwatch watch = Stopwatch.StartNew();
-            if (!parametersInQuery && parameters != string.Empty)
+            if (!parametersInQuery && (parameters != string.Empty || (method != "TRACE" && method != "CONNECT")))
             {
                 byte[] body = Encoding.UTF8.GetBytes(parameters);
                 request.ContentLength = body.Length;

@@ -71,7 +71,7 @@ namespace Sunny.Lib
         public static X509Certificate2Collection GetCertificate2CollectionFromCertStore(string findValue, X509FindType findType, StoreName storeName, StoreLocation storeLocation)
         {
             X509Store store = new X509Store(storeName, storeLocation);
-            store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
+            store.Open(OpenFlags.ReadOnly);
             try
             {
                 return store.Certificates.Find(findType, findValue, false);
