@@ -115,6 +115,12 @@ namespace Tests
             search.Text = "Orders C RequestMethod=POST";
             Choose("flp_CategoryList", "Orders");
             Assert.Equal(new[] { "Create" }, Listed("flp_ConfigurationList"));
+            RadioButton shownCategory = Find<FlowLayoutPanel>(FilterForm, "flp_CategoryList").Controls.Cast<RadioButton>().First();
+            RadioButton shownName = Find<FlowLayoutPanel>(FilterForm, "flp_ConfigurationList").Controls.Cast<RadioButton>().First();
+            search.Text = "Orders C RequestMethod=GET RequestMethod=POST Name=L";
+            Assert.True(shownCategory.IsDisposed && shownName.IsDisposed);
+            Choose("flp_CategoryList", "Orders");
+            Assert.Equal(new[] { "Create" }, Listed("flp_ConfigurationList"));
             search.Text = "O L RequestMethod=POST";
             Assert.Empty(Listed("flp_CategoryList"));
 

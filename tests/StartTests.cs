@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Reflection;
 using System.Windows.Forms;
 using Sunny.HttpRequestClientManager.Helper;
@@ -113,6 +117,29 @@ namespace Tests
             Request<RichTextBox>("ctrl_RequestUrl").Text = "http://127.0.0.1:1/";
             Hotkey(120, () => Request<RichTextBox>("ctrl_ResponseString").Text != "" && Request<Button>("btn_Start").Enabled);
             Hotkey(121, () => File.ReadAllText(Const.WebRequestConfigFileFullPath).Contains("<Name>Hot</Name>") && Request<Button>("btn_SaveConfiguration").Enabled);
+
+            // A save pressed while a hotkey send waits for its answer runs after it.
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            Request<RichTextBox>("ctrl_RequestUrl").Text = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/";
+            Request<TextBox>("ctrl_CredentialInfo_Password").Text = "pw";
+            Request<CheckBox>("checkBox_AutoSaveHistory").Checked = true;
+            Task<TcpClient> accepted = server.AcceptTcpClientAsync();
+            Hotkey(120, () => accepted.IsCompleted);
+            Request<RichTextBox>("ctrl_Remarks").Text = "saved while sending";
+            Hotkey(121, () => true);
+            System.Threading.Thread.Sleep(500);
+            using (TcpClient client = accepted.Result)
+            using (StreamReader reader = new StreamReader(client.GetStream()))
+            {
+                while (reader.ReadLine() != "") { }
+                byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                client.GetStream().Write(answer, 0, answer.Length);
+            }
+            server.Stop();
+            string history = Path.Combine(Const.HttpRequestHistoryPath, "Keys_Hot.xml");
+            Until(() => File.Exists(history) && File.ReadAllText(Const.WebRequestConfigFileFullPath).Contains("saved while sending"));
+            Assert.Contains("<Password>pw</Password>", File.ReadAllText(history));
             Raise(RequestForm, "OnDeactivate", EventArgs.Empty);
         }
 
@@ -120,6 +147,11 @@ namespace Tests
         {
             Message hotkey = Message.Create(RequestForm.Handle, User32.WM_HOTKEY, (IntPtr)id, IntPtr.Zero);
             typeof(HttpRequestForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RequestForm, new object[] { hotkey });
+            Until(done);
+        }
+
+        private static void Until(Func<bool> done)
+        {
             for (int i = 0; i < 100 && !done(); i++)
                 System.Threading.Thread.Sleep(50);
             Assert.True(done());

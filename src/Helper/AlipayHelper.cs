@@ -138,6 +138,7 @@ namespace Sunny.HttpRequestClientManager.Helper
                 encodeType = Encoding.Default;
             }
             byte[] bytes = md5.ComputeHash(encodeType.GetBytes(content));
+            md5.Dispose();
             
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i <= bytes.Length - 1; i++)

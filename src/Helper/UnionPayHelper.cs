@@ -135,6 +135,7 @@ namespace Sunny.HttpRequestClientManager.Helper
             // A null encoding falls back to Encoding.Default.
             if (enc == null) enc = Encoding.Default;
             byte[] bytes = hashProvider.ComputeHash(enc.GetBytes(input));
+            hashProvider.Dispose();
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < bytes.Length; i++)
             {

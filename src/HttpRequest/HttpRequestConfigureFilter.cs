@@ -59,20 +59,22 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             String searchString = tb_Search.Text.Trim();
 
 
+            flp_CategoryList.Controls.Cast<Control>().ToList().ForEach(c => c.Dispose());
             flp_CategoryList.Controls.Clear();
+            flp_ConfigurationList.Controls.Cast<Control>().ToList().ForEach(c => c.Dispose());
             flp_ConfigurationList.Controls.Clear();
             String xPathString = String.Empty;
             String categoryName = String.Empty;
             String name = String.Empty;
             Dictionary<String, String> others = new Dictionary<string, string>();
             // others is filled with any Key=Value terms, then reused as the filter set, so
-            // category and name go into the same dictionary.
+            // category and name go into the same dictionary and replace a term of the same key.
             ParseSearchString(searchString, ref categoryName, ref name, ref others);
             Dictionary<String, String> filters = others;
             if (!String.IsNullOrEmpty(categoryName))
-                filters.Add(HttpRequestInfo.CategoryName_String, categoryName);
+                filters[HttpRequestInfo.CategoryName_String] = categoryName;
             if (!String.IsNullOrEmpty(name))
-                filters.Add(HttpRequestInfo.Name_String, name);
+                filters[HttpRequestInfo.Name_String] = name;
 
             // The true flag is passed here and false for the request list; the category query also
             // matches on category name, the request query does not.
@@ -115,6 +117,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         /// </summary>
         private void LoadConfigurationsByCategoryName()
         {
+            flp_ConfigurationList.Controls.Cast<Control>().ToList().ForEach(c => c.Dispose());
             flp_ConfigurationList.Controls.Clear();
             String xPathString = String.Empty;
             String categoryName = String.Empty;
@@ -124,7 +127,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             Dictionary<String, String> filters = others;
             String nameXpath = String.Empty;
             if (!String.IsNullOrEmpty(name))
-                filters.Add(HttpRequestInfo.Name_String, name);
+                filters[HttpRequestInfo.Name_String] = name;
 
             String xPathFilter = HttpRequestInfo.GetXPathFilterString(filters, false);
             if (!String.IsNullOrEmpty(xPathFilter))
@@ -188,9 +191,8 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
                                 String value = r.Substring(indexOfEquals + 1).Trim();
                                 if (!String.IsNullOrEmpty(key) && !String.IsNullOrEmpty(value))
                                 {
-                                    // A key given twice throws, since Dictionary.Add rejects
-                                    // duplicates.
-                                    others.Add(key, value);
+                                    // A key given twice keeps its last value.
+                                    others[key] = value;
                                 }
                             }
                         }

@@ -257,8 +257,8 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         /// </summary>
         private void StartSend()
         {
-            // The button is disabled for the whole send, so this check is what blocks a second
-            // send from the hotkey or a repeated click.
+            // The button is disabled for the whole send, so this check is what blocks a click
+            // while a hotkey send runs.
             if (btn_Start.Enabled)
             {
                 SendHttpRequest();
@@ -682,6 +682,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         /// </summary>
         private const int HotKeyId_SendRequest = 120;
         private const int HotKeyId_SaveConfiguration = 121;
+        private readonly object _hotKeyLock = new object();
 
         /// <summary>
         /// 注册热键
@@ -735,12 +736,12 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
                 switch (m.WParam.ToInt32())
                 {
                     case HotKeyId_SendRequest:
-                        // Task.Run keeps the message loop free during the send; the Enabled check
-                        // in StartSend skips a second send while one is still running.
-                        Task.Run(() => StartSend());
+                        // Task.Run keeps the message loop free during the send; the lock makes a
+                        // second hotkey wait until the first is done, so two never run at once.
+                        Task.Run(() => { lock (_hotKeyLock) StartSend(); });
                         break;
                     case HotKeyId_SaveConfiguration:
-                        Task.Run(() => SaveConfiguration());
+                        Task.Run(() => { lock (_hotKeyLock) SaveConfiguration(); });
                         break;
                     default:
                         break;
