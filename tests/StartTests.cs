@@ -128,6 +128,8 @@ namespace Tests
             Hotkey(120, () => accepted.IsCompleted);
             Request<RichTextBox>("ctrl_Remarks").Text = "saved while sending";
             Hotkey(121, () => true);
+            // A second send pressed while the first waits is skipped, not sent again after it.
+            Hotkey(120, () => true);
             System.Threading.Thread.Sleep(500);
             using (TcpClient client = accepted.Result)
             using (StreamReader reader = new StreamReader(client.GetStream()))
@@ -136,9 +138,11 @@ namespace Tests
                 byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
                 client.GetStream().Write(answer, 0, answer.Length);
             }
-            server.Stop();
             string history = Path.Combine(Const.HttpRequestHistoryPath, "Keys_Hot.xml");
             Until(() => File.Exists(history) && File.ReadAllText(Const.WebRequestConfigFileFullPath).Contains("saved while sending"));
+            System.Threading.Thread.Sleep(500);
+            Assert.False(server.Pending());
+            server.Stop();
             Assert.Contains("<Password>pw</Password>", File.ReadAllText(history));
             Raise(RequestForm, "OnDeactivate", EventArgs.Empty);
         }

@@ -13,6 +13,7 @@ using System.Net.Mime;
 using Sunny.Lib;
 using System.Net;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Sunny.HttpRequestClientManager.Helper;
 using Sunny.Lib.DllHelper;
@@ -257,8 +258,8 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         /// </summary>
         private void StartSend()
         {
-            // The button is disabled for the whole send, so this check is what blocks a click
-            // while a hotkey send runs.
+            // The button is disabled for the whole send, so a send started while it is off is
+            // skipped.
             if (btn_Start.Enabled)
             {
                 SendHttpRequest();
@@ -683,6 +684,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         private const int HotKeyId_SendRequest = 120;
         private const int HotKeyId_SaveConfiguration = 121;
         private readonly object _hotKeyLock = new object();
+        private readonly object _hotKeySendLock = new object();
 
         /// <summary>
         /// 注册热键
@@ -736,9 +738,14 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
                 switch (m.WParam.ToInt32())
                 {
                     case HotKeyId_SendRequest:
-                        // Task.Run keeps the message loop free during the send; the lock makes a
-                        // second hotkey wait until the first is done, so two never run at once.
-                        Task.Run(() => { lock (_hotKeyLock) StartSend(); });
+                        // Task.Run keeps the message loop free during the send; a second send
+                        // hotkey is skipped while one is still running, and a save waits for it.
+                        Task.Run(() =>
+                        {
+                            if (!Monitor.TryEnter(_hotKeySendLock)) return;
+                            try { lock (_hotKeyLock) StartSend(); }
+                            finally { Monitor.Exit(_hotKeySendLock); }
+                        });
                         break;
                     case HotKeyId_SaveConfiguration:
                         Task.Run(() => { lock (_hotKeyLock) SaveConfiguration(); });
