@@ -175,6 +175,11 @@ namespace Tests
                 Assert.Contains("Thumbprint:" + cert.Thumbprint, shown);
                 Assert.Contains("Subject:CN=Http Request Client receiver", shown);
 
+                Request<ComboBox>("Ctrl_ClientCertInfo_StoreName").Text = "";
+                object found = RequestForm.GetType().GetMethod("Query", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(RequestForm, null);
+                Assert.Equal(cert.Thumbprint, ((X509Certificate2Collection)found).Cast<X509Certificate2>().Single().Thumbprint);
+                Request<ComboBox>("Ctrl_ClientCertInfo_StoreName").Text = "My";
+
                 Request<TextBox>("ctrl_ClientCertInfo_FindValue").Text = "00";
                 Assert.Equal(new[] { "Null" }, Dialogs(() => Click("btn_Validate")));
 

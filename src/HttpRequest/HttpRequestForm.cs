@@ -654,8 +654,9 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         #region 验证Certificate2
 
         /// <summary>
-        /// Each store setting is parsed from the combo box text ignoring case; the matching
-        /// certificates come from the certificate store.
+        /// Each store setting is parsed from the combo box text ignoring case, and a text that does
+        /// not parse keeps the default above; the matching certificates come from the certificate
+        /// store.
         /// </summary>
         private X509Certificate2Collection Query()
         {
@@ -664,9 +665,9 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             X509FindType findType = X509FindType.FindBySubjectName;
 
             string findValue = ctrl_ClientCertInfo_FindValue.Text.Trim();
-            Enum.TryParse(Ctrl_ClientCertInfo_StoreName.Text, true, out name);
-            Enum.TryParse(Ctrl_ClientCertInfo_StoreLocation.Text, true, out location);
-            Enum.TryParse(Ctrl_ClientCertInfo_FindType.Text, true, out findType);
+            if (Enum.TryParse(Ctrl_ClientCertInfo_StoreName.Text, true, out StoreName parsedName)) name = parsedName;
+            if (Enum.TryParse(Ctrl_ClientCertInfo_StoreLocation.Text, true, out StoreLocation parsedLocation)) location = parsedLocation;
+            if (Enum.TryParse(Ctrl_ClientCertInfo_FindType.Text, true, out X509FindType parsedFindType)) findType = parsedFindType;
 
             X509Certificate2Collection certs = new X509Certificate2Collection();
             certs = CertificateHelper.GetCertificate2CollectionFromCertStore(findValue, findType, name, location);
