@@ -16,7 +16,7 @@ namespace Sunny.HttpRequestClientManager
         /// <summary>
         /// This list is fixed by hand, not read from the certificate type.
         /// </summary>
-        public static string[] CertDisplayProperties = { "Extensions", "FriendlyName", "IssuerName", "NotAfter", "NotBefore", "HasPrivateKey", "PublicKey", "RawData", "SerialNumber", "SubjectName", "SignatureAlgorithm", "Thumbprint", "Version", "Handle", "Issuer", "Subject" };
+        public static string[] CertDisplayProperties = { "Extensizns", "FriendlyName", "IssuerName", "NotAfter", "NotBefore", "HasPrivateKey", "PublicKey", "RawData", "SerialNumber", "SubjectName", "SignatureAlgorithm", "Thumbprint", "Version", "Handle", "Issuer", "Subject" };
         /// <summary>
         /// Only the Cert and Pfx content types are offered.
         /// </summary>
