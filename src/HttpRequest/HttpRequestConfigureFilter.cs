@@ -229,9 +229,9 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
 
                 // Looks up the request by name and category together, since names may repeat
                 // across categories.
-                String sss = String.Format(HttpRequestInfo.XPath_GetHttpRequestInfo_FilterByNameAndCategoryName, SelectedConfigurationName, SelectedCategoryName);
+                String xPath = String.Format(HttpRequestInfo.XPath_GetHttpRequestInfo_FilterByNameAndCategoryName, SelectedConfigurationName, SelectedCategoryName);
 
-                HttpRequestInfo request = XMLSerializerHelper.DeserializeByXPath<HttpRequestInfo>(sss, Const.WebRequestConfigFileFullPath);
+                HttpRequestInfo request = XMLSerializerHelper.DeserializeByXPath<HttpRequestInfo>(xPath, Const.WebRequestConfigFileFullPath);
 
                 if (null != request.CredentialInfo && !String.IsNullOrEmpty(request.CredentialInfo.Password))
                 {
