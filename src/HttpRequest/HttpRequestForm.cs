@@ -455,8 +455,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
                 StringBuilder stringBuilder = new StringBuilder();
                 foreach (X509Certificate2 cert in certs)
                 {
-                    BindingFlags bindingAttr = BindingFlags.Instance | BindingFlags.Public;
-                    PropertyInfo[] properties = type.GetProperties(bindingAttr);
+                    PropertyInfo[] properties = type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
                     foreach (PropertyInfo property in properties)
                     {
                         // Only the property names listed in CertDisplayProperties are shown for
@@ -669,8 +668,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             if (Enum.TryParse(Ctrl_ClientCertInfo_StoreLocation.Text, true, out StoreLocation parsedLocation)) location = parsedLocation;
             if (Enum.TryParse(Ctrl_ClientCertInfo_FindType.Text, true, out X509FindType parsedFindType)) findType = parsedFindType;
 
-            X509Certificate2Collection certs = new X509Certificate2Collection();
-            certs = CertificateHelper.GetCertificate2CollectionFromCertStore(findValue, findType, name, location);
+            X509Certificate2Collection certs = CertificateHelper.GetCertificate2CollectionFromCertStore(findValue, findType, name, location);
             return certs;
         }
         #endregion
