@@ -55,8 +55,8 @@ namespace Sunny.HttpRequestClientManager.UI
 
             // An existing node for this name is updated in place; otherwise a new one is added, so
             // saving twice never creates duplicates.
-            var namespaceList = XMLHelperUtility.GetSpecialNodeValues(xPath, Const.WebRequestConfigFileFullPath);
-            if (namespaceList.Count > 0)
+            var categoryNodeValues = XMLHelperUtility.GetSpecialNodeValues(xPath, Const.WebRequestConfigFileFullPath);
+            if (categoryNodeValues.Count > 0)
             {
                 XMLHelper.Update<CategoryInfo>(category, Const.WebRequestConfigFileFullPath, xPath);
             }
