@@ -329,7 +329,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
                 else
                 {
                     //Add
-                    XMLHelper.Add(_request, Const.WebRequestConfigFileFullPath, HttpRequestInfo.XPath1);
+                    XMLHelper.Add(_request, Const.WebRequestConfigFileFullPath, HttpRequestInfo.XPath_HttpRequestInfos);
                 }
 
                 // The filter form must have been given through the two-argument constructor; it

@@ -5,8 +5,8 @@ namespace Sunny.HttpRequestClientManager
     /// </summary>
     public class CategoryInfo
     {
-        public static string XPath1 = "/HttpRequestConfigure/CategoryInfos";
-        public static string XPath_Get_FilterByCategoryName = XPath1 + "/CategoryInfo[CategoryName='{0}']";
+        public static string XPath_CategoryInfos = "/HttpRequestConfigure/CategoryInfos";
+        public static string XPath_Get_FilterByCategoryName = XPath_CategoryInfos + "/CategoryInfo[CategoryName='{0}']";
 
         public string CategoryName { get; set; }
         public string Remarks { get; set; }

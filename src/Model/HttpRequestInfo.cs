@@ -10,10 +10,10 @@ namespace Sunny.HttpRequestClientManager
     /// </summary>
     public class HttpRequestInfo
     {
-        public static string XPath1 = "/HttpRequestConfigure/HttpRequestInfos";
-        public static string XPath_GetHttpRequestInfo_FilterByNameAndCategoryName = XPath1 + "/HttpRequestInfo[Name='{0}' and CategoryName='{1}']";
-        public static string XPath_GetCategoryName_ByFilters = XPath1 + "/HttpRequestInfo[{0}]/CategoryName";
-        public static string XPath_GetName_FilterByCategoryNameAndOthers = XPath1 + "/HttpRequestInfo[CategoryName='{0}'{1}]/Name";
+        public static string XPath_HttpRequestInfos = "/HttpRequestConfigure/HttpRequestInfos";
+        public static string XPath_GetHttpRequestInfo_FilterByNameAndCategoryName = XPath_HttpRequestInfos + "/HttpRequestInfo[Name='{0}' and CategoryName='{1}']";
+        public static string XPath_GetCategoryName_ByFilters = XPath_HttpRequestInfos + "/HttpRequestInfo[{0}]/CategoryName";
+        public static string XPath_GetName_FilterByCategoryNameAndOthers = XPath_HttpRequestInfos + "/HttpRequestInfo[CategoryName='{0}'{1}]/Name";
 
         public static string CategoryName_String = "CategoryName";
         public static string Name_String = "Name";

@@ -62,7 +62,7 @@ namespace Sunny.HttpRequestClientManager.UI
             }
             else
             {
-                XMLHelper.Add<CategoryInfo>(category, Const.WebRequestConfigFileFullPath, CategoryInfo.XPath1);
+                XMLHelper.Add<CategoryInfo>(category, Const.WebRequestConfigFileFullPath, CategoryInfo.XPath_CategoryInfos);
             }
 
         }
