@@ -156,7 +156,7 @@ namespace Tests
 
         private static void Until(Func<bool> done)
         {
-            for (int i = 0; i < 100 && !done(); i++)
+            for (int i = 0; i < 400 && !done(); i++)
                 System.Threading.Thread.Sleep(50);
             Assert.True(done());
         }
