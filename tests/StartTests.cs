@@ -116,7 +116,11 @@ namespace Tests
             Request<TextBox>("ctrl_CategoryName").Text = "Keys";
             Request<RichTextBox>("ctrl_RequestUrl").Text = "http://127.0.0.1:1/";
             Hotkey(120, () => Request<RichTextBox>("ctrl_ResponseString").Text != "" && Request<Button>("btn_Start").Enabled);
-            Hotkey(121, () => File.ReadAllText(Const.WebRequestConfigFileFullPath).Contains("<Name>Hot</Name>") && Request<Button>("btn_SaveConfiguration").Enabled);
+            DateTime written = File.GetLastWriteTimeUtc(Const.WebRequestConfigFileFullPath);
+            Hotkey(121, () => Saved(written));
+            Assert.Contains("<Name>Hot</Name>", File.ReadAllText(Const.WebRequestConfigFileFullPath));
+            Assert.True(Request<Button>("btn_SaveConfiguration").Enabled);
+            written = File.GetLastWriteTimeUtc(Const.WebRequestConfigFileFullPath);
 
             // A save pressed while a hotkey send waits for its answer runs after it.
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
@@ -139,7 +143,8 @@ namespace Tests
                 client.GetStream().Write(answer, 0, answer.Length);
             }
             string history = Path.Combine(Const.HttpRequestHistoryPath, "Keys_Hot.xml");
-            Until(() => File.Exists(history) && File.ReadAllText(Const.WebRequestConfigFileFullPath).Contains("saved while sending"));
+            Until(() => File.Exists(history) && Saved(written));
+            Assert.Contains("saved while sending", File.ReadAllText(Const.WebRequestConfigFileFullPath));
             System.Threading.Thread.Sleep(500);
             Assert.False(server.Pending());
             server.Stop();
@@ -151,14 +156,27 @@ namespace Tests
         {
             Message hotkey = Message.Create(RequestForm.Handle, User32.WM_HOTKEY, (IntPtr)id, IntPtr.Zero);
             typeof(HttpRequestForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RequestForm, new object[] { hotkey });
-            Until(done);
+            Until(done, "hotkey " + id);
         }
 
-        private static void Until(Func<bool> done)
+        /// <summary>
+        /// True once a hotkey save has written the settings file again and let go of the form's lock.
+        /// Only then is the file read: under Mono a read that overlaps the save's write makes the save fail.
+        /// </summary>
+        private bool Saved(DateTime written)
+        {
+            object hotKeyLock = Field<object>(RequestForm, "_hotKeyLock");
+            if (File.GetLastWriteTimeUtc(Const.WebRequestConfigFileFullPath) == written || !System.Threading.Monitor.TryEnter(hotKeyLock))
+                return false;
+            System.Threading.Monitor.Exit(hotKeyLock);
+            return true;
+        }
+
+        private static void Until(Func<bool> done, string step = "")
         {
             for (int i = 0; i < 400 && !done(); i++)
                 System.Threading.Thread.Sleep(50);
-            Assert.True(done());
+            Assert.True(done(), step);
         }
     }
 }
