@@ -668,8 +668,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             if (Enum.TryParse(Ctrl_ClientCertInfo_StoreLocation.Text, true, out StoreLocation parsedLocation)) location = parsedLocation;
             if (Enum.TryParse(Ctrl_ClientCertInfo_FindType.Text, true, out X509FindType parsedFindType)) findType = parsedFindType;
 
-            X509Certificate2Collection certs = CertificateHelper.GetCertificate2CollectionFromCertStore(findValue, findType, name, location);
-            return certs;
+            return CertificateHelper.GetCertificate2CollectionFromCertStore(findValue, findType, name, location);
         }
         #endregion
 
