@@ -115,9 +115,9 @@ namespace Tests
             Request<TextBox>("ctrl_Name").Text = "Hot";
             Request<TextBox>("ctrl_CategoryName").Text = "Keys";
             Request<RichTextBox>("ctrl_RequestUrl").Text = "http://127.0.0.1:1/";
-            Hotkey(120, () => Request<RichTextBox>("ctrl_ResponseString").Text != "" && Request<Button>("btn_Start").Enabled);
+            Hotkey(HotKeyID.HotKeyID_120, () => Request<RichTextBox>("ctrl_ResponseString").Text != "" && Request<Button>("btn_Start").Enabled);
             DateTime written = File.GetLastWriteTimeUtc(Const.WebRequestConfigFileFullPath);
-            Hotkey(121, () => Saved(written));
+            Hotkey(HotKeyID.HotKeyID_121, () => Saved(written));
             Assert.Contains("<Name>Hot</Name>", File.ReadAllText(Const.WebRequestConfigFileFullPath));
             Assert.True(Request<Button>("btn_SaveConfiguration").Enabled);
             written = File.GetLastWriteTimeUtc(Const.WebRequestConfigFileFullPath);
@@ -129,11 +129,11 @@ namespace Tests
             Request<TextBox>("ctrl_CredentialInfo_Password").Text = "pw";
             Request<CheckBox>("checkBox_AutoSaveHistory").Checked = true;
             Task<TcpClient> accepted = server.AcceptTcpClientAsync();
-            Hotkey(120, () => accepted.IsCompleted);
+            Hotkey(HotKeyID.HotKeyID_120, () => accepted.IsCompleted);
             Request<RichTextBox>("ctrl_Remarks").Text = "saved while sending";
-            Hotkey(121, () => true);
+            Hotkey(HotKeyID.HotKeyID_121, () => true);
             // A second send pressed while the first waits is skipped, not sent again after it.
-            Hotkey(120, () => true);
+            Hotkey(HotKeyID.HotKeyID_120, () => true);
             System.Threading.Thread.Sleep(500);
             using (TcpClient client = accepted.Result)
             using (StreamReader reader = new StreamReader(client.GetStream()))

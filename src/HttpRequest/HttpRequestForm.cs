@@ -679,8 +679,8 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         /// Ids must differ from each other for this window handle; they are matched against WParam
         /// in WndProc.
         /// </summary>
-        private const int HotKeyId_SendRequest = 120;
-        private const int HotKeyId_SaveConfiguration = 121;
+        private const int HotKeyId_SendRequest = HotKeyID.HotKeyID_120;
+        private const int HotKeyId_SaveConfiguration = HotKeyID.HotKeyID_121;
         private readonly object _hotKeyLock = new object();
         private readonly object _hotKeySendLock = new object();
 
