@@ -15,7 +15,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
     /// </summary>
     public class HttpRequestConfigureFilter : DockForm
     {
-        private SplitContainer split_CategoryCongurationList;
+        private SplitContainer split_CategoryConfigurationList;
         private TextBox tb_Search;
         private GroupBox gb_CategoryList;
         private GroupBox gb_ConfigurationList;
@@ -286,31 +286,31 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
-            this.split_CategoryCongurationList = new System.Windows.Forms.SplitContainer();
+            this.split_CategoryConfigurationList = new System.Windows.Forms.SplitContainer();
             this.gb_CategoryList = new System.Windows.Forms.GroupBox();
             this.flp_CategoryList = new System.Windows.Forms.FlowLayoutPanel();
             this.tb_Search = new System.Windows.Forms.TextBox();
             this.gb_ConfigurationList = new System.Windows.Forms.GroupBox();
             this.flp_ConfigurationList = new System.Windows.Forms.FlowLayoutPanel();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            ((System.ComponentModel.ISupportInitialize)(this.split_CategoryCongurationList)).BeginInit();
-            this.split_CategoryCongurationList.Panel1.SuspendLayout();
-            this.split_CategoryCongurationList.Panel2.SuspendLayout();
-            this.split_CategoryCongurationList.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.split_CategoryConfigurationList)).BeginInit();
+            this.split_CategoryConfigurationList.Panel1.SuspendLayout();
+            this.split_CategoryConfigurationList.Panel2.SuspendLayout();
+            this.split_CategoryConfigurationList.SuspendLayout();
             this.gb_CategoryList.SuspendLayout();
             this.gb_ConfigurationList.SuspendLayout();
             this.SuspendLayout();
 
-            this.split_CategoryCongurationList.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.split_CategoryCongurationList.Location = new System.Drawing.Point(0, 0);
-            this.split_CategoryCongurationList.Name = "split_CategoryCongurationList";
-            this.split_CategoryCongurationList.Orientation = System.Windows.Forms.Orientation.Horizontal;
-            this.split_CategoryCongurationList.Panel1.Controls.Add(this.gb_CategoryList);
-            this.split_CategoryCongurationList.Panel1.Controls.Add(this.tb_Search);
-            this.split_CategoryCongurationList.Panel2.Controls.Add(this.gb_ConfigurationList);
-            this.split_CategoryCongurationList.Size = new System.Drawing.Size(458, 688);
-            this.split_CategoryCongurationList.SplitterDistance = 385;
-            this.split_CategoryCongurationList.TabIndex = 1;
+            this.split_CategoryConfigurationList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.split_CategoryConfigurationList.Location = new System.Drawing.Point(0, 0);
+            this.split_CategoryConfigurationList.Name = "split_CategoryConfigurationList";
+            this.split_CategoryConfigurationList.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.split_CategoryConfigurationList.Panel1.Controls.Add(this.gb_CategoryList);
+            this.split_CategoryConfigurationList.Panel1.Controls.Add(this.tb_Search);
+            this.split_CategoryConfigurationList.Panel2.Controls.Add(this.gb_ConfigurationList);
+            this.split_CategoryConfigurationList.Size = new System.Drawing.Size(458, 688);
+            this.split_CategoryConfigurationList.SplitterDistance = 385;
+            this.split_CategoryConfigurationList.TabIndex = 1;
 
             this.gb_CategoryList.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.gb_CategoryList.Controls.Add(this.flp_CategoryList);
@@ -358,15 +358,15 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(458, 688);
-            this.Controls.Add(this.split_CategoryCongurationList);
+            this.Controls.Add(this.split_CategoryConfigurationList);
             this.Location = new System.Drawing.Point(0, 0);
             this.Name = "HttpRequestConfigureFilter";
             this.Text = "HttpRequestConfigureFilter";
-            this.split_CategoryCongurationList.Panel1.ResumeLayout(false);
-            this.split_CategoryCongurationList.Panel1.PerformLayout();
-            this.split_CategoryCongurationList.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.split_CategoryCongurationList)).EndInit();
-            this.split_CategoryCongurationList.ResumeLayout(false);
+            this.split_CategoryConfigurationList.Panel1.ResumeLayout(false);
+            this.split_CategoryConfigurationList.Panel1.PerformLayout();
+            this.split_CategoryConfigurationList.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.split_CategoryConfigurationList)).EndInit();
+            this.split_CategoryConfigurationList.ResumeLayout(false);
             this.gb_CategoryList.ResumeLayout(false);
             this.gb_ConfigurationList.ResumeLayout(false);
             this.ResumeLayout(false);
