@@ -137,7 +137,7 @@ namespace Tests
             Fill("Ping", "Health", "http://127.0.0.1/ping");
             Click("btn_SaveConfiguration");
             Const.WebRequestConfigFileFullPath = Path.Combine(TempDir, "WebRequestInfo.xml");
-            FilterForm.LoadConfigurationCategoryNotes();
+            FilterForm.LoadConfigurationCategoryNodes();
             Assert.Empty(Listed("flp_CategoryList"));
 
             OpenFileDialog dialog = Field<OpenFileDialog>(FilterForm, "openFileDialog1");

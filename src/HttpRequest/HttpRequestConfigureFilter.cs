@@ -40,7 +40,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             InitializeComponent();
             // Runs before SetHttpRequestForm, so no category can be preselected on this first
             // load.
-            LoadConfigurationCategoryNotes();
+            LoadConfigurationCategoryNodes();
         }
 
         public void SetHttpRequestForm(HttpRequestForm requestForm)
@@ -52,7 +52,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
         /// Rebuilds both lists from the current settings file; the request list stays empty until a
         /// category is checked.
         /// </summary>
-        public void LoadConfigurationCategoryNotes()
+        public void LoadConfigurationCategoryNodes()
         {
            
 
@@ -246,7 +246,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
 
         private void tb_Search_TextChanged(object sender, EventArgs e)
         {
-            LoadConfigurationCategoryNotes();
+            LoadConfigurationCategoryNodes();
         }
 
         private void tb_Search_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -270,7 +270,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             {
                 // Switches the file for the rest of the session, for every reader of this path.
                 Const.WebRequestConfigFileFullPath = openFileDialog1.FileName;
-                LoadConfigurationCategoryNotes();
+                LoadConfigurationCategoryNodes();
             }
         }
 

@@ -334,7 +334,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
 
                 // The filter form must have been given through the two-argument constructor; it
                 // reloads so a new or renamed category shows up.
-                _filterForm.LoadConfigurationCategoryNotes();
+                _filterForm.LoadConfigurationCategoryNodes();
             }
             catch (Exception ex)
             {
@@ -427,7 +427,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
             string xpath = string.Format(HttpRequestInfo.XPath_GetHttpRequestInfo_FilterByNameAndCategoryName, _request.Name, _request.CategoryName);
             XMLHelper.Delete(Const.WebRequestConfigFileFullPath, xpath);
 
-            _filterForm.LoadConfigurationCategoryNotes();
+            _filterForm.LoadConfigurationCategoryNodes();
         }
 
         /// <summary>
