@@ -214,7 +214,7 @@ namespace Sunny.HttpRequestClientManager.HttpRequest
 
                 // This is a static setting, so it applies to every request sent afterwards, not
                 // only this one.
-                HttpRequestInfo.IsSaveremoteServerCerts = checkBox_SaveRemoteServerCert.Checked;
+                HttpRequestInfo.IsSaveRemoteServerCerts = checkBox_SaveRemoteServerCert.Checked;
 
                 //Get the request information from the panel
                 _request = UIHelper.GetDataFromPanel<HttpRequestInfo>(panel_Request);

@@ -19,7 +19,7 @@ namespace Sunny.HttpRequestClientManager
         public static string Name_String = "Name";
 
         public static string SaveRemoteServerCertPath = string.Empty;
-        public static bool IsSaveremoteServerCerts = false;
+        public static bool IsSaveRemoteServerCerts = false;
 
         [Required]
         public string Name { get; set; }

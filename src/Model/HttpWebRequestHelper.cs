@@ -68,7 +68,7 @@ namespace Sunny.HttpRequestClientManager
                     (StoreLocation)Enum.Parse(typeof(StoreLocation), cert.StoreLocation, true)));
             }
 
-            if (HttpRequestInfo.IsSaveremoteServerCerts)
+            if (HttpRequestInfo.IsSaveRemoteServerCerts)
             {
                 request.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => SaveServerCertificate(request.RequestUri.Host, certificate, errors);
             }
